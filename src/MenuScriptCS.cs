@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class MenuScriptCS : MonoBehaviour {
+
+	public GameObject gameOverMenu;
+
+	public void displayGameOverMenu(){
+		gameOverMenu.SetActive(true);
+	}
+}
