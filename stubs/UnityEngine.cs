@@ -89,10 +89,7 @@ namespace UnityEngine {
 		}
 
 		public void StartCoroutine(IEnumerator routine) {
-			if (routine.MoveNext()) {
-				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				Time.timers.Add((Time.time + (wait == null ? 0 : wait.seconds), routine, () => StartCoroutine(routine)));
-			}
+			if (routine.MoveNext()) Time.timers.Add((Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0), routine, () => StartCoroutine(routine)));
 		}
 
 		public void StopCoroutine(IEnumerator routine) { Time.timers.RemoveAll(t => t.key == routine); }
@@ -235,7 +232,7 @@ namespace UnityEngine.SceneManagement {
 
 		static void Load(int index, object scene) {
 			if (index < 0 || index >= scenes.Count) {
-				Debug.Log("Error: scene " + scene + " is not in the build list");
+				Debug.Log("Error: no scene " + scene);
 				return;
 			}
 			Application.loadedLevel = index;
@@ -265,6 +262,6 @@ namespace UnityEngine.Advertisements {
 
 		public static void Initialize(string gameId) { initialized = true; }
 		public static bool IsReady() { return initialized; }
-		public static void Show() { Debug.Log("Advertisement shown"); }
+		public static void Show() { Debug.Log("Ad shown"); }
 	}
 }

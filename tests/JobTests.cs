@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class JobTests {
-	readonly System.IO.StringWriter log = new System.IO.StringWriter();
+	readonly StringWriter log = new();
 
 	public JobTests() {
 		PlayerPrefs.DeleteAll();
@@ -29,13 +30,15 @@ public class JobTests {
 		Assert.Equal(Utils.getX(400), At("Subtitle").x);
 		Assert.Equal(Utils.getY(40), At("Play").y);
 		Assert.NotEqual(Utils.getY(40), At("More").y);
-		Program.Do("wait 4");
+		Program.Do("wait 2");
 		Assert.Equal(Utils.getY(40), At("More").y);
+		Assert.NotEqual(Utils.getY(40), At("Exit").y);
+		Program.Do("wait 2");
 		Assert.Equal(Utils.getY(40), At("Exit").y);
 		Assert.Equal(0, PlayerPrefs.GetInt("RateUs"));
 		Program.Load(1);
 		Program.Load(1);
-		Assert.Equal(2, Count("Advertisement shown"));
+		Assert.Equal(2, Count("Ad shown"));
 	}
 
 	[Fact]
@@ -45,7 +48,7 @@ public class JobTests {
 		Assert.Contains("OpenURL " + AdsTest.Instance.storeUrl, log.ToString());
 		Program.Do("MainMenu ButtonExit");
 		Program.Do("MainMenu ButtonExit");
-		Assert.Equal(2, Count("Advertisement shown"));
+		Assert.Equal(2, Count("Ad shown"));
 		Assert.NotNull(GameObject.Find("ExitDialog"));
 		Assert.Null(GameObject.Find("Play"));
 		Program.Do("MainMenu ButtonNo");
@@ -61,15 +64,17 @@ public class JobTests {
 	[Theory]
 	[InlineData("ButtonPlay", -1, 0)]
 	[InlineData("playButton", 2, 2)]
-	[InlineData("ButtonPlay", 9, 3)]
-	public void PlayOpensTheLevelSelectionUnlockedUpToTheSavedCount(string play, int saved, int highest) {
+	[InlineData("ButtonPlay", 9, 4)]
+	public void PlayOpensTheLevelSelectionUnlockedUpToTheSavedCount(string play, int saved, int unlocked) {
+		int highest = Math.Min(unlocked, 3);
 		if (saved >= 0) PlayerPrefs.SetInt("unlockedLevels", saved);
 		Program.Load(1);
 		Program.Do("MainMenu " + play);
 		Assert.Equal(1, Count("playyyyy"));
 		Assert.Equal(2, Application.loadedLevel);
-		Assert.Equal(2, Count("Advertisement shown"));
+		Assert.Equal(2, Count("Ad shown"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
+		Assert.Contains("\n" + unlocked + "\n", log.ToString());
 		for (int i = 0; i < 4; i++) {
 			Button button = GameObject.Find("LevelButton" + (i + 1)).GetComponent<Button>();
 			Assert.Equal(i <= highest, button.enabled);
@@ -157,7 +162,7 @@ public class JobTests {
 		PlayerPrefs.SetInt("Level", 4);
 		Program.Load(6);
 		PressEndDialog("OnClickNextBtn");
-		Assert.Contains("scene Level5 is not in the build list", log.ToString());
+		Assert.Contains("Error: no scene Level5", log.ToString());
 		Assert.Equal(6, Application.loadedLevel);
 	}
 
@@ -167,8 +172,8 @@ public class JobTests {
 		Program.Do("key Return");
 		Program.Do("key Return");
 		Assert.Contains("templerun0.png 4000x2400", log.ToString());
-		Assert.True(System.IO.File.Exists("templerun1.png"));
-		Assert.Contains("Screen=2", System.IO.File.ReadAllText("PlayerPrefs.txt"));
+		Assert.True(File.Exists("templerun1.png"));
+		Assert.Contains("Screen=2", File.ReadAllText("PlayerPrefs.txt"));
 	}
 
 	[Fact]
