@@ -36,7 +36,7 @@ public class LifeGiven : MonoBehaviour {
 		
 		
 		
-		// showCanvas limits the game-over call to once.
+		// showCanvas limits the game-over call to once a countdown.
 		if(showtime<=0 && showCanvas)
 		{
 			endTimer =0;
@@ -52,6 +52,7 @@ public class LifeGiven : MonoBehaviour {
 	{
 		// Each activation restarts the countdown at six seconds.
 		endTimer =6f;
+		showCanvas=true;
 	}
 	
 	public void OnDisable()

@@ -43,6 +43,6 @@ public class bulletInstantiate : MonoBehaviour {
 	
 	public void stopcoroutinebullet()
 	{
-		StopCoroutine(waiting()); 
+		CancelInvoke();
 	}
 }

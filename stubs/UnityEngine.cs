@@ -92,7 +92,7 @@ namespace UnityEngine {
 			if (routine.MoveNext()) Time.timers.Add((Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0), routine, () => StartCoroutine(routine)));
 		}
 
-		public void StopCoroutine(IEnumerator routine) { Time.timers.RemoveAll(t => t.key == routine); }
+		public void CancelInvoke() { Time.timers.RemoveAll(t => t.key == this); }
 	}
 
 	public class Transform : Component {

@@ -117,6 +117,8 @@ public class JobTests {
 		Assert.Equal(1, Count("Bullet(Clone)"));
 		Assert.Equal(2, Count("Air(Clone)"));
 		Program.Do("wait 1.5");
+		Program.Do("Gun stopcoroutinebullet");
+		Program.Do("wait 2");
 		Assert.Equal(3, Count("PlayOneShot bulletfire"));
 		Program.Do("Gorilla OnCollisionEnter");
 		Assert.Contains("enteringggggggggg", log.ToString());
@@ -138,7 +140,7 @@ public class JobTests {
 		dialog.SetActive(false);
 		life.SetActive(true);
 		Program.Do("wait 7");
-		Assert.False(dialog.activeSelf);
+		Assert.True(dialog.activeSelf);
 	}
 
 	void PressEndDialog(string button) {
