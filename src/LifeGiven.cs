@@ -17,8 +17,8 @@ public class LifeGiven : MonoBehaviour {
 		endTimer =6f;
 		
 		
-		hMenuScript = (MenuScriptCS)GameObject.Find("MenuGroup").GetComponent(typeof(MenuScriptCS));
-		hcontrol = (ControllerScriptCS)GameObject.Find("MenuGroup").GetComponent(typeof(ControllerScriptCS));
+		hMenuScript = GameObject.Find("MenuGroup").GetComponent<MenuScriptCS>();
+		hcontrol = GameObject.Find("MenuGroup").GetComponent<ControllerScriptCS>();
 		
 	}
 	

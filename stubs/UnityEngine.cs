@@ -57,7 +57,6 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 		public static GameObject Find(string name) { return scene.FirstOrDefault(g => g.activeSelf && g.name == name); }
 
 		public void SendMessage(string methodName, object value = null) {
