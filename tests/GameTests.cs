@@ -6,10 +6,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests {
+public class GameTests {
 	readonly StringWriter log = new();
 
-	public JobTests() {
+	public GameTests() {
 		PlayerPrefs.DeleteAll();
 		Screen.width = 800;
 		Screen.height = 480;
